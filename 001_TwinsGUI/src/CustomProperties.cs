@@ -1,0 +1,7 @@
+using System.Design;
+using System.ComponentModel.Design;
+using System.Drawing.Design;
+
+namespace Twins.GUI
+{
+}

@@ -1,0 +1,8 @@
+using System.Drawing.Design;
+using System.ComponentModel.Design;
+using System.Xml.Serialization;
+using Twins;
+
+namespace Twins.GUI
+{
+}

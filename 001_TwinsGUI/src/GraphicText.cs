@@ -1,0 +1,7 @@
+using System.Drawing.Design;
+using System.ComponentModel.Design;
+using System.Xml.Serialization;
+
+namespace Twins.GUI
+{
+}

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
@@ -5,4 +6,16 @@ using Twins;
 
 namespace Twins.GUI
 {
+    /// <summary>
+    /// One image shown by a graphic control.
+    /// </summary>
+    public class GraphicImage
+    {
+        public GraphicImage(Image image)
+        {
+            Image = image;
+        }
+
+        public Image Image { get; set; }
+    }
 }

@@ -75,7 +75,7 @@ namespace Twins.FlickrServices
 			), comment_id);
 			Twins.FlickrServices.ResponseBase
 			responseBase = (Twins.FlickrServices.ResponseBase)vt567xsGI (hashtable, typeof (Twins.FlickrServices.ResponseBase), Twins.FlickrServices.CachingModes.None);
-			kyQs6cRcq.GCSAInsuO (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
+			kyQs6cRcq.DeleteItemFromCache (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
 			if (responseBase.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return;
 			}
@@ -281,7 +281,7 @@ namespace Twins.FlickrServices
 			), comment_text);
 			Twins.FlickrServices.CommentIDResponse
 			commentIDResponse = (Twins.FlickrServices.CommentIDResponse)vt567xsGI (hashtable, typeof (Twins.FlickrServices.CommentIDResponse), Twins.FlickrServices.CachingModes.None);
-			kyQs6cRcq.GCSAInsuO (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
+			kyQs6cRcq.DeleteItemFromCache (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
 			if (commentIDResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return commentIDResponse.CommentID.ID;
 			}

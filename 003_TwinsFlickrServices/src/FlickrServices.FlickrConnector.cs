@@ -70,6 +70,7 @@ namespace Twins.FlickrServices
 				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetUntagged, Caller.ID);
 				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetNotInSet, Caller.ID);
 				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetRecent, Caller.ID);
+				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetWithGeoData, Caller.ID);
 				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_RecentlyUpdated, Caller.ID);
 				if (yOYIJVK1s)
 				{
@@ -153,7 +154,7 @@ namespace Twins.FlickrServices
 			if (max_taken_date != DateTime.MinValue)
 				parameters.Add(Language.API_PhotosMethod_Parameter_MaxTakenDate, DateUtilities.ConvertDateToMySQL(max_taken_date));
 			if (privacy_filter != PrivacyFilters.None)
-				parameters.Add(Language.API_PhotosMethod_Parameter_PrivacyFilter, privacy_filter);
+				parameters.Add(Language.API_PhotosMethod_Parameter_PrivacyFilter, ((int)privacy_filter).ToString());
 			if (extras != null && extras != string.Empty)
 				parameters.Add(Language.API_PhotosMethod_Parameter_Extras, extras);
 			if (per_page > 0)
@@ -239,7 +240,7 @@ namespace Twins.FlickrServices
 			if (max_taken_date != DateTime.MinValue)
 				parameters.Add(Language.API_PhotosMethod_Parameter_MaxTakenDate, DateUtilities.ConvertDateToMySQL(max_taken_date));
 			if (privacy_filter != PrivacyFilters.None)
-				parameters.Add(Language.API_PhotosMethod_Parameter_PrivacyFilter, privacy_filter);
+				parameters.Add(Language.API_PhotosMethod_Parameter_PrivacyFilter, ((int)privacy_filter).ToString());
 			if (extras != null && extras != string.Empty)
 				parameters.Add(Language.API_PhotosMethod_Parameter_Extras, extras);
 			if (per_page > 0)
@@ -384,6 +385,51 @@ namespace Twins.FlickrServices
 		{
 			return Photos_GetWithGeoData(min_upload_date, max_upload_date, min_taken_date,
 				max_taken_date, SortingOrder.DateTakenDescending, PrivacyFilters.None, null, 100, 1);
+		}
+
+		/// <summary>
+		/// A method for getting a list of photos that have been geotagged.
+		/// </summary>
+		/// <param name="min_upload_date">Minimum upload date. If not specified, all photos will be gathered which were uploaded before <param name="max_upload_date"></param> time.</param>
+		/// <param name="max_upload_date">Maximum upload date. If not specified, all photos will be gathered which were uploaded after <param name="min_upload_date"></param> time.</param>
+		/// <param name="min_taken_date">Minimum taken date. If no date is specified, the interval is all times (Now - since Epoch).</param>
+		/// <param name="max_taken_date">Maximum taken date. If no lower limit is specified, the interval is from Jan 1 1970 00:00:00 GMT to "Now".</param>
+		/// <param name="sort">The order in which to sort returned photos.</param>
+		/// <param name="privacy_filter">Using a privacy filter returns photos that match that criteria</param>
+		/// <param name="extras">Extra information to fetch for each returned record.</param>
+		/// <param name="per_page">Number of photos to return per page. If this argument is omitted, it defaults to 100. The maximum allowed value is 500.</param>
+		/// <param name="page">The page of results to return. If this argument is omitted, it defaults to 1.</param>
+		/// <returns>Returns a PageOfSimplePhotos object containing requested photos</returns>
+		public PageOfSimplePhotos Photos_GetWithGeoData(DateTime min_upload_date, DateTime max_upload_date, DateTime min_taken_date,
+			DateTime max_taken_date, SortingOrder sort, PrivacyFilters privacy_filter, string extras, long per_page, long page)
+		{
+			Hashtable parameters = new Hashtable();
+			parameters.Add(Language.API_Method_Parameter_Name, PhotosApiMethods.GetWithGeoData);
+			parameters.Add(Language.API_PhotosMethod_Parameter_Sort, Language.API_SortingOrders[(int) sort]);
+
+			if (min_upload_date != DateTime.MinValue)
+				parameters.Add(Language.API_PhotosMethod_Parameter_MinUploadDate, DateUtilities.ConvertDateToGMT(min_upload_date));
+			if (max_upload_date != DateTime.MinValue)
+				parameters.Add(Language.API_PhotosMethod_Parameter_MaxUploadDate, DateUtilities.ConvertDateToGMT(max_upload_date));
+			if (min_taken_date != DateTime.MinValue)
+				parameters.Add(Language.API_PhotosMethod_Parameter_MinTakenDate, DateUtilities.ConvertDateToMySQL(min_taken_date));
+			if (max_taken_date != DateTime.MinValue)
+				parameters.Add(Language.API_PhotosMethod_Parameter_MaxTakenDate, DateUtilities.ConvertDateToMySQL(max_taken_date));
+			if (privacy_filter != PrivacyFilters.None)
+				parameters.Add(Language.API_PhotosMethod_Parameter_PrivacyFilter, ((int)privacy_filter).ToString());
+			if (extras != null && extras != string.Empty)
+				parameters.Add(Language.API_PhotosMethod_Parameter_Extras, extras);
+			if (per_page > 0)
+				parameters.Add(Language.API_PhotosMethod_Parameter_PerPage, per_page.ToString());
+			if (page > 0)
+				parameters.Add(Language.API_PhotosMethod_Parameter_Page, page.ToString());
+
+			PageOfSimplePhotosResponse response = (PageOfSimplePhotosResponse) AddToCache(
+				parameters, typeof(PageOfSimplePhotosResponse), EntityTypes.Photos_GetWithGeoData, Caller.ID);
+			if (response.Status != ResponseStatus.OK)
+				throw new FlickrException(response.Error);
+
+			return response.Photos;
 		}
 
 		#endregion

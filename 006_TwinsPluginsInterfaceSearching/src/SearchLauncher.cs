@@ -238,6 +238,7 @@ namespace Twins.PluginsInterface.Searching
     {
       lock (this)
       {
+        CancelSearch();
         if (source != null)
         {
           source.Clear();
@@ -247,9 +248,6 @@ namespace Twins.PluginsInterface.Searching
         }
         fail.Clear();
         match.Clear();
-        // This cancel runs after the lists are cleared. Another public method that takes this lock
-        // cannot run in between, because the lock is held across both steps.
-        CancelSearch();
       }
     }
 

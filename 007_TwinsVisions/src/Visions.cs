@@ -1,6 +1,3 @@
-using GlobalConfiguration.Properties;
-using GUI;
-using PluginServices;
 using Twins.Visions;
 using System.Windows.Forms;
 

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Timers;
 using Twins.General.Compression;
 using Twins.General.Networking;
-using Twins.General.Secutity;
 using Twins.General.Threading;
 using System.Runtime.CompilerServices;
 

@@ -17,9 +17,6 @@ namespace Twins.Thumbnails
 			//Raising event:
 			OnStartingDataSave(EventArgs.Empty);
 
-			// The index is written to the fixed DBFileName, while loading resolves its file name
-			// through Encryptor.Decrypt, so the two must name the same file for a saved index to
-			// be reloaded.
 			var serializer = new XmlSerializer(typeof (ThumbnailCollectionData));
 			// File.Create truncates any existing index, so a failed serialization can leave a
 			// partial file, which the next load replaces with an empty collection.

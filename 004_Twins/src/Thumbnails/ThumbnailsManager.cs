@@ -7,11 +7,9 @@ using System.Runtime.CompilerServices;
 
 using Twins.General;
 using Twins.General.ImageManagement;
-using Twins.General.Secutity;
 using System.Xml;
 using System.Xml.Serialization;
 using Twins.General.Threading;
-using Twins.Properties;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
@@ -141,7 +139,7 @@ namespace Twins.Thumbnails
 			try
 			{
 				serializer = new XmlSerializer(typeof (ThumbnailCollectionData));
-				var f = new FileInfo(ThumbnailsFolder + Encryptor.Decrypt(Resources.DBData));
+				var f = new FileInfo(ThumbnailsFolder + DBFileName);
 
 				if (f.Exists)
 				{
@@ -396,7 +394,7 @@ namespace Twins.Thumbnails
 			// Previews live under the user's local application data folder.
 			string folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
-			m_ThumbnailsFolder = folder + Encryptor.Decrypt(Resources.ThumbsData);
+			m_ThumbnailsFolder = folder + ThumbnailsFolderName.Replace('\\', Path.DirectorySeparatorChar);
 
 			if (!Directory.Exists(m_ThumbnailsFolder))
 				Directory.CreateDirectory(m_ThumbnailsFolder);

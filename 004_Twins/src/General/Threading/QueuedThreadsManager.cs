@@ -1,7 +1,6 @@
 #region Using directives
 
 using System.Threading;
-using Twins.General.Configuration;
 
 #endregion
 

@@ -43,6 +43,9 @@ namespace Twins.FlickrServices
 		public string UserName;
 	}
 
+	/// <summary>
+	/// Who may see a photo: 1 or 0 for the public, friends and family.
+	/// </summary>
 	public class PhotoVisibility
 	{
 		[XmlAttribute("ispublic")]
@@ -106,7 +109,7 @@ namespace Twins.FlickrServices
 		public SimplePhoto[] Photos;
 	}
 
-	public class SimplePhoto
+	public class SimplePhoto : PhotoVisibility
 	{
 		[XmlAttribute("id")]
 		public string ID;
@@ -119,15 +122,6 @@ namespace Twins.FlickrServices
 
 		[XmlAttribute("title")]
 		public string Title;
-
-		[XmlAttribute("ispublic")]
-		public int IsPublic;
-
-		[XmlAttribute("isfriend")]
-		public int IsFriend;
-
-		[XmlAttribute("isfamily")]
-		public int IsFamily;
 	}
 
 	/// <summary>
@@ -152,19 +146,10 @@ namespace Twins.FlickrServices
 		public string Owner;
 	}
 
-	public class Permissions
+	public class Permissions : PhotoVisibility
 	{
 		[XmlAttribute("id")]
 		public string ID;
-
-		[XmlAttribute("ispublic")]
-		public int IsPublic;
-
-		[XmlAttribute("isfriend")]
-		public int IsFriend;
-
-		[XmlAttribute("isfamily")]
-		public int IsFamily;
 
 		[XmlAttribute("permcomment")]
 		public int PermComment;

@@ -191,6 +191,7 @@ namespace FlickrStub
 				photos = photos.Where(p => string.CompareOrdinal(Text(p, "taken"), query["max_taken_date"]) <= 0);
 			if (query["privacy_filter"] != null)
 			{
+				// ispublic, isfriend and isfamily of the photos each filter value selects.
 				string wanted = new[] { "", "100", "010", "001", "011", "000" }[int.Parse(query["privacy_filter"])];
 				photos = photos.Where(p => "" + Int(p, "ispublic") + Int(p, "isfriend") + Int(p, "isfamily") == wanted);
 			}

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Twins.Thumbnails;
 using Xunit;
 
@@ -58,6 +61,36 @@ public class ThumbnailsManagerTests
 			ThumbnailsManager.ThumbnailReceived -= onReceived;
 			ThumbnailsManager.ThumbnailImageProcessed -= onProcessed;
 		}
+	}
+
+	[Fact]
+	public void SeveralThreadsAskingForTheSameNewPreviewsAllGetThem()
+	{
+		string[] images = Enumerable.Range(0, 10).Select(i => MakeImage(400, 300)).ToArray();
+		var start = new ManualResetEvent(false);
+		var errors = new ConcurrentBag<Exception>();
+		Thread[] threads = Enumerable.Range(0, 8).Select(i => new Thread(() =>
+		{
+			start.WaitOne();
+			foreach (string image in images)
+			{
+				try
+				{
+					Assert.True(File.Exists(ThumbnailsManager.GetThumbnail(image, new Size(64, 64)).ThumbnailPath));
+				}
+				catch (Exception e)
+				{
+					errors.Add(e);
+				}
+			}
+		})).ToArray();
+		foreach (Thread thread in threads)
+			thread.Start();
+		start.Set();
+		foreach (Thread thread in threads)
+			thread.Join();
+
+		Assert.Empty(errors);
 	}
 
 	[Fact]

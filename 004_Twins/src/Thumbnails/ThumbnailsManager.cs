@@ -196,17 +196,18 @@ namespace Twins.Thumbnails
 			int hashCode = curData.GetHashCode();
 
 			var thumbData = m_Data.Data;
+			ThumbnailData data;
 
-			//Checking if data already exists.
-			if (!thumbData.ContainsKey(hashCode))
+			//Synchronizing
+			lock (lockObject)
 			{
-				//Synchronizing
-				lock (lockObject)
-				{
-					// Only the insert is locked; the ContainsKey check above is not, so two
-					// threads can both reach this Add for the same key and the second Add throws.
+				//Checking if data already exists.
+				if (!thumbData.TryGetValue(hashCode, out data))
 					m_Data.Data.Add(hashCode, curData);
-				}
+			}
+
+			if (data == null)
+			{
 				CreateThumbnail(curData);
 
 				OnThumnailReceived(new ThumbnailDataEventArgs(curData));
@@ -214,10 +215,6 @@ namespace Twins.Thumbnails
 				return curData;
 			}
 
-			// Reads the collection again before indexing into it.
-			thumbData = m_Data.Data;
-
-			var data = thumbData[hashCode];
 			// Cleared here and set again only when CreateThumbnail runs, so callers can tell
 			// whether this request rebuilt the preview.
 			data.ProcessedNow = false;

@@ -123,7 +123,42 @@ public class SearchLauncherTests
     Assert.Equal(new[] { "0.txt", "1.txt", "4.txt", "6.txt", "8.txt" }, Names(launcher.MatchedFiles));
     Assert.Equal(new[] { "3.txt" }, failed.ToArray());
     Assert.Same(plugin, launcher.FailedFiles.Single().Plugin);
-    Assert.False(launcher.Running);
+    // The last worker raises SearchCompleted and then clears Running, both under the launcher's lock.
+    lock (launcher)
+      Assert.False(launcher.Running);
+  }
+
+  [Fact]
+  public void ManyThreadsLoseNoMatchFailureOrProgressCount()
+  {
+    string root = MakeFolder(Enumerable.Range(0, 3000).Select(i => i + (i % 10 == 0 ? ".txt=broken" : ".txt=x")).ToArray());
+    var launcher = new SearchLauncher(root, "*.txt", false) { TotalThreads = 8 };
+    int analyzed = 0;
+    launcher.FileAnalyzed += (s, e) => { lock (launcher) analyzed = Math.Max(analyzed, e.Analyzed); };
+
+    Run(launcher, new List<ProviderInstance> { Plugin(new WordPlugin(), "x", 0) }, false);
+
+    Assert.Equal(2700, launcher.MatchedFiles.Count);
+    Assert.Equal(300, launcher.FailedFiles.Count);
+    Assert.Equal(3000, analyzed);
+  }
+
+  [Fact]
+  public void AGentleCancelRightAfterTheStartReturnsOnceTheWorkersEnd()
+  {
+    string root = MakeFolder(Enumerable.Range(0, 16).Select(i => i + ".txt=x").ToArray());
+    var launcher = new SearchLauncher(root, "*.txt", false) { TotalThreads = 8 };
+    var events = new List<string>();
+    launcher.SearchCompleted += delegate { lock (events) events.Add("completed"); };
+    launcher.SearchCancelled += delegate { lock (events) events.Add("cancelled"); };
+
+    launcher.BeginSearch(Plugin(new WordPlugin(), "x", 0), new SearchParameters());
+    var cancel = new Thread(() => launcher.CancelSearch(false)) { IsBackground = true };
+    cancel.Start();
+
+    Assert.True(cancel.Join(5000));
+    Assert.Equal("cancelled", events.Last());
+    Assert.Single(events, "cancelled");
   }
 
   [Fact]

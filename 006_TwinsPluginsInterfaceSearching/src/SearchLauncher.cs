@@ -207,6 +207,7 @@ namespace Twins.PluginsInterface.Searching
     {
       lock (this)
       {
+        SearchThread[] cancelledThreads = subThreads;
         if (subThreads != null)
         {
           //Если значение canceling установить в true, выполнение каждого потока будет производиться пока не будет обработан текущий файл (что весьма быстро), 
@@ -216,11 +217,14 @@ namespace Twins.PluginsInterface.Searching
           {
             if (aggresive)
               curSearchThread.Thread.Abort();
-            // CancelSearch holds the lock while it joins. A worker that has finished and is
-            // waiting on the lock in HandleParallelThreadExec can only continue after this method
-            // releases it.
-            curSearchThread.Thread.Join();
+            // Monitor.Wait lets go of the lock while waiting, so a worker that has finished and is
+            // waiting on the lock in HandleParallelThreadExec can take it and end.
+            while (!curSearchThread.Thread.Join(0))
+              Monitor.Wait(this, 10);
           }
+          // The lock was let go while waiting: another caller may have cancelled this run, and
+          // started a new one, meanwhile.
+          if (subThreads != cancelledThreads) return;
           canceling = false;
           // SearchCancelled is raised only when threads existed, which includes a run that had
           // already completed. Calling this with no run ever started raises nothing.
@@ -306,7 +310,7 @@ namespace Twins.PluginsInterface.Searching
           #endregion
           if (matched)
           {
-            match.Add(currentFile);
+            lock (this) match.Add(currentFile);
             OnMatchFound(this, new SearchResultEventArgs(currentFile));
           }
         }
@@ -317,7 +321,7 @@ namespace Twins.PluginsInterface.Searching
         catch (Exception exception)
         {
           //Во всех остальных случаях - c обработкой через файла через неудачно завершившийся и информацией в подсистему событий о провале анализа
-          fail.Add(new FailedToAnalyzeItem(currentFile, searchingPlugins[currentPlugin].Plugin, exception));
+          lock (this) fail.Add(new FailedToAnalyzeItem(currentFile, searchingPlugins[currentPlugin].Plugin, exception));
           // currentPlugin still holds the index of the plugin that threw, because the throw
           // skipped the loop increment.
           OnAnalizeFailed(this, new FailedSearchEventArgs(searchingPlugins[currentPlugin].Plugin, currentFile, exception));
@@ -327,10 +331,9 @@ namespace Twins.PluginsInterface.Searching
           //Обработка каждого файла помечается как завершенная вне зависимости от того, был ли он проанализирован успешно или нет
           if (!canceling)
           {
-            // This counter is incremented from several worker threads without a lock, and
-            // listeners receive it as the progress count out of source.Count.
-            analyzed++;
-            OnFileAnalyzed(this, new SearchProgressEventArgs(currentFile, analyzed, source.Count));
+            // Several workers count here, so the increment is atomic; listeners receive the count
+            // as the progress out of source.Count.
+            OnFileAnalyzed(this, new SearchProgressEventArgs(currentFile, Interlocked.Increment(ref analyzed), source.Count));
           }
           // The file is disposed whether analysis matched, failed or was aborted. A matched file
           // stays in MatchedFiles after it has been disposed.
@@ -393,8 +396,8 @@ namespace Twins.PluginsInterface.Searching
     {
       get
       {
-        // Workers add to this list during a run without locking it, so readers see it while it is
-        // still changing.
+        // Workers add to this list under the launcher's lock during a run; the live list is
+        // returned, so readers see it while it is still changing.
         return match;
       }
     }

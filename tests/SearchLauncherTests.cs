@@ -129,6 +129,19 @@ public class SearchLauncherTests
   }
 
   [Fact]
+  public void AThrowingMatchHandlerFailsTheFileWithNoPluginNamed()
+  {
+    string root = MakeFolder("cat.txt=cat", "dog.txt=dog");
+    var launcher = new SearchLauncher(root, "*.txt", false);
+    launcher.FoundMatch += delegate { throw new InvalidOperationException(); };
+
+    Run(launcher, new List<ProviderInstance> { Plugin(new WordPlugin(), "cat", 5), Plugin(new WordPlugin(), "dog", 1) }, false);
+
+    Assert.Equal(new[] { "cat.txt", "dog.txt" }, Names(launcher.FailedFiles.Select(f => f.File)));
+    Assert.All(launcher.FailedFiles, f => Assert.Null(f.Plugin));
+  }
+
+  [Fact]
   public void ManyThreadsLoseNoMatchFailureOrProgressCount()
   {
     string root = MakeFolder(Enumerable.Range(0, 3000).Select(i => i + (i % 10 == 0 ? ".txt=broken" : ".txt=x")).ToArray());
@@ -159,6 +172,28 @@ public class SearchLauncherTests
     Assert.True(cancel.Join(5000));
     Assert.Equal("cancelled", events.Last());
     Assert.Single(events, "cancelled");
+  }
+
+  [Fact]
+  public void ClearAllWhileAnotherCallerStartsASearchLeavesNoRunWithoutFiles()
+  {
+    string root = MakeFolder(Enumerable.Range(0, 200).Select(i => i + ".txt=x").ToArray());
+    for (int i = 0; i < 30; i++)
+    {
+      var launcher = new SearchLauncher(root, "*.txt", false) { TotalThreads = 4 };
+      var plugin = new WordPlugin { Hold = () => true };
+      launcher.BeginSearch(Plugin(plugin, "x", 0), new SearchParameters());
+      var clear = new Thread(launcher.ClearAll);
+      var begin = new Thread(() => launcher.BeginSearch(Plugin(new WordPlugin(), "x", 0), new SearchParameters()));
+      begin.Start();
+      clear.Start();
+      clear.Join();
+      begin.Join();
+
+      lock (launcher)
+        Assert.False(launcher.Running && !launcher.Loaded);
+      launcher.CancelSearch();
+    }
   }
 
   [Fact]

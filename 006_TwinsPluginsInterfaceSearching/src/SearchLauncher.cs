@@ -223,8 +223,8 @@ namespace Twins.PluginsInterface.Searching
               Monitor.Wait(this, 10);
           }
           // The lock was let go while waiting: another caller may have cancelled this run, and
-          // started a new one, meanwhile.
-          if (subThreads != cancelledThreads) return;
+          // started a new one, meanwhile; that one is cancelled too, so no run outlives this call.
+          if (subThreads != cancelledThreads) { CancelSearch(aggresive); return; }
           canceling = false;
           // SearchCancelled is raised only when threads existed, which includes a run that had
           // already completed. Calling this with no run ever started raises nothing.
@@ -283,9 +283,9 @@ namespace Twins.PluginsInterface.Searching
         // Each worker reads only its own [StartIndex, EndIndex) slice of source, so the slices
         // never overlap and no two threads examine the same file.
         ExaminedFile currentFile = source[curFileIndex];
-        // This starts at -1 so the catch can tell which plugin failed. The plugin loop sets it to
-        // 0 before any call to a plugin, and it is incremented only after a call returns without
-        // throwing.
+        // This is -1 outside the plugin loop so the catch can tell which plugin failed, if any. The
+        // plugin loop sets it to 0 before any call to a plugin, and it is incremented only after a
+        // call returns without throwing.
         int currentPlugin = -1;
         try
         {
@@ -308,6 +308,7 @@ namespace Twins.PluginsInterface.Searching
               matched;
           }
           #endregion
+          currentPlugin = -1;
           if (matched)
           {
             lock (this) match.Add(currentFile);
@@ -321,10 +322,11 @@ namespace Twins.PluginsInterface.Searching
         catch (Exception exception)
         {
           //Во всех остальных случаях - c обработкой через файла через неудачно завершившийся и информацией в подсистему событий о провале анализа
-          lock (this) fail.Add(new FailedToAnalyzeItem(currentFile, searchingPlugins[currentPlugin].Plugin, exception));
           // currentPlugin still holds the index of the plugin that threw, because the throw
-          // skipped the loop increment.
-          OnAnalizeFailed(this, new FailedSearchEventArgs(searchingPlugins[currentPlugin].Plugin, currentFile, exception));
+          // skipped the loop increment; it is -1 when a FoundMatch handler threw, and no plugin is named.
+          SearchingPluginBase failedPlugin = currentPlugin < 0 ? null : searchingPlugins[currentPlugin].Plugin;
+          lock (this) fail.Add(new FailedToAnalyzeItem(currentFile, failedPlugin, exception));
+          OnAnalizeFailed(this, new FailedSearchEventArgs(failedPlugin, currentFile, exception));
         }
         finally
         {

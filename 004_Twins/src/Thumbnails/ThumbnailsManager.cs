@@ -304,6 +304,7 @@ namespace Twins.Thumbnails
 					};
 
 			//No color key
+			ta.BackgroundBrush.Dispose();
 			ta.BackgroundBrush = new SolidBrush(Color.Transparent);
 
 			// The embedded preview is used only when at least one side is not smaller than the
@@ -348,12 +349,11 @@ namespace Twins.Thumbnails
 			Image retImage = null;
 			try
 			{
+				// Opened without validating the image data, so only the header and properties
+				// need to be read; disposed also when the file has no embedded thumbnail.
 				using (var streamAccessor = File.OpenRead(filePath))
+				using (var im = Image.FromStream(streamAccessor, false, false))
 				{
-					// Opened without validating the image data, so only the header and properties
-					// need to be read.
-					var im = Image.FromStream(streamAccessor, false, false);
-
 					// Load the embedded thumbnail property.
 					PropertyItem loc_prop = im.GetPropertyItem(m_ThumbnailDataTag);
 
@@ -361,15 +361,14 @@ namespace Twins.Thumbnails
 					if (loc_prop != null)
 					{
 						// The property value holds a whole encoded image, which is decoded from a
-						// memory copy.
+						// memory copy and copied into a bitmap that outlives that stream.
 						byte[] bytes = loc_prop.Value;
 						var ms = new MemoryStream(bytes.Length);
 						ms.Write(bytes, 0, bytes.Length);
-						retImage = Image.FromStream(ms);
+						using (Image embedded = Image.FromStream(ms))
+							retImage = new Bitmap(embedded);
 						ms.Dispose();
 					}
-
-					im.Dispose();
 				}
 			}
 			catch

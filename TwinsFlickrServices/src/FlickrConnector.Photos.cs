@@ -36,7 +36,7 @@ namespace Twins.FlickrServices
 
 			PhotosFullDetailsResponse response = null;
 			string cache = null;
-			if (yOYIJVK1s)
+			if (keepRawPhotoInfo)
 			{
 				cache = AddToCache(parameters, CachingModes.None, EntityTypes.PhotoFullDetails, photo_id);
 				response = (PhotosFullDetailsResponse) FormatResponse(
@@ -52,31 +52,31 @@ namespace Twins.FlickrServices
 					throw new FlickrException(response.Error);
 			}
 
-			CallDetails details = kyQs6cRcq.GetCallDetails(EntityTypes.PhotoFullDetails, photo_id);
+			CallDetails details = responseCache.GetCallDetails(EntityTypes.PhotoFullDetails, photo_id);
 			if (details != null &&
 				response.PhotoDetails.Dates.LastUpdate > details.DateCalled)
 			{
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoFullDetails, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoTags, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoGeo_PhotoID, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoExif, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoPerms, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photo_Context_PhotoID, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoContent, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoFavorites, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photo_Comments_PhotoID, photo_id);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.PhotoSizes, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoFullDetails, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoTags, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoGeo_PhotoID, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoExif, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoPerms, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.Photo_Context_PhotoID, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoContent, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoFavorites, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.Photo_Comments_PhotoID, photo_id);
+				responseCache.DeleteItemFromCache(EntityTypes.PhotoSizes, photo_id);
 
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetUntagged, Caller.ID);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetNotInSet, Caller.ID);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetRecent, Caller.ID);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_GetWithGeoData, Caller.ID);
-				kyQs6cRcq.DeleteItemFromCache(EntityTypes.Photos_RecentlyUpdated, Caller.ID);
-				if (yOYIJVK1s)
+				responseCache.DeleteItemFromCache(EntityTypes.Photos_GetUntagged, Caller.ID);
+				responseCache.DeleteItemFromCache(EntityTypes.Photos_GetNotInSet, Caller.ID);
+				responseCache.DeleteItemFromCache(EntityTypes.Photos_GetRecent, Caller.ID);
+				responseCache.DeleteItemFromCache(EntityTypes.Photos_GetWithGeoData, Caller.ID);
+				responseCache.DeleteItemFromCache(EntityTypes.Photos_RecentlyUpdated, Caller.ID);
+				if (keepRawPhotoInfo)
 				{
-					kyQs6cRcq.AddToCache(
-						CreateCacheItem(GetRequestUrl(parameters, MRASE5R6s), cache, CachingModes.Custom),
-						kiBoEflqa, kyQs6cRcq.GetRequestKey(EntityTypes.PhotoFullDetails, photo_id)
+					responseCache.AddToCache(
+						CreateCacheItem(GetRequestUrl(parameters, sharedSecret), cache, CachingModes.Custom),
+						cacheLifetime, responseCache.GetRequestKey(EntityTypes.PhotoFullDetails, photo_id)
 					);
 				}
 			}

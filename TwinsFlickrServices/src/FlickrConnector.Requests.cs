@@ -17,10 +17,10 @@ namespace Twins.FlickrServices
 	{
 		private readonly string endpoint;
 		private readonly string apiKey;
-		private readonly string MRASE5R6s;
-		private readonly ResponseCache kyQs6cRcq = new ResponseCache();
-		private readonly TimeSpan kiBoEflqa;
-		private readonly bool yOYIJVK1s;
+		private readonly string sharedSecret;
+		private readonly ResponseCache responseCache = new ResponseCache();
+		private readonly TimeSpan cacheLifetime;
+		private readonly bool keepRawPhotoInfo;
 
 		/// <param name="endpoint">URL of the REST endpoint.</param>
 		/// <param name="apiKey">The application's API key.</param>
@@ -31,8 +31,8 @@ namespace Twins.FlickrServices
 		{
 			this.endpoint = endpoint;
 			this.apiKey = apiKey;
-			MRASE5R6s = sharedSecret;
-			kiBoEflqa = cacheLifetime;
+			this.sharedSecret = sharedSecret;
+			this.cacheLifetime = cacheLifetime;
 			Caller = new User(callerId);
 		}
 
@@ -87,7 +87,7 @@ namespace Twins.FlickrServices
 		/// </summary>
 		private string AddToCache(Hashtable parameters, CachingModes mode, EntityTypes entity, string id)
 		{
-			return GetResponse(GetRequestUrl(parameters, MRASE5R6s), mode, kyQs6cRcq.GetRequestKey(entity, id));
+			return GetResponse(GetRequestUrl(parameters, sharedSecret), mode, responseCache.GetRequestKey(entity, id));
 		}
 
 		private CacheItem CreateCacheItem(string url, string content, CachingModes mode)
@@ -95,30 +95,30 @@ namespace Twins.FlickrServices
 			return new CacheItem(url, content, mode);
 		}
 
-		private object MrUpeJfuC(Hashtable parameters, Type responseType)
+		private object SendRequest(Hashtable parameters, Type responseType)
 		{
-			return vt567xsGI(parameters, responseType, CachingModes.None);
+			return SendRequest(parameters, responseType, CachingModes.None);
 		}
 
 		/// <summary>
 		/// Fetches and formats the answer through the cache mode given, keyed by the request itself.
 		/// </summary>
-		private object vt567xsGI(Hashtable parameters, Type responseType, CachingModes mode)
+		private object SendRequest(Hashtable parameters, Type responseType, CachingModes mode)
 		{
-			string url = GetRequestUrl(parameters, MRASE5R6s);
+			string url = GetRequestUrl(parameters, sharedSecret);
 			return FormatResponse(GetResponse(url, mode, url), responseType);
 		}
 
 		private string GetResponse(string url, CachingModes mode, string key)
 		{
-			string content = kyQs6cRcq.GetItem(key, url);
+			string content = responseCache.GetItem(key, url);
 			if (content != null)
 				return content;
 
 			using (var client = new WebClient { Encoding = Encoding.UTF8 })
 				content = client.DownloadString(url);
 			if (mode != CachingModes.None)
-				kyQs6cRcq.AddToCache(CreateCacheItem(url, content, mode), kiBoEflqa, key);
+				responseCache.AddToCache(CreateCacheItem(url, content, mode), cacheLifetime, key);
 			return content;
 		}
 	}

@@ -48,7 +48,7 @@ namespace Twins.FlickrServices
 				), page.ToString ());
 			}
 			Twins.FlickrServices.PhotoSetPhotosResponse
-			photoSetPhotosResponse = (Twins.FlickrServices.PhotoSetPhotosResponse)MrUpeJfuC (hashtable, typeof (Twins.FlickrServices.PhotoSetPhotosResponse));
+			photoSetPhotosResponse = (Twins.FlickrServices.PhotoSetPhotosResponse)SendRequest (hashtable, typeof (Twins.FlickrServices.PhotoSetPhotosResponse));
 			if (photoSetPhotosResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return photoSetPhotosResponse.PhotoSetPhotos;
 			}
@@ -74,8 +74,8 @@ namespace Twins.FlickrServices
 				""
 			), comment_id);
 			Twins.FlickrServices.ResponseBase
-			responseBase = (Twins.FlickrServices.ResponseBase)vt567xsGI (hashtable, typeof (Twins.FlickrServices.ResponseBase), Twins.FlickrServices.CachingModes.None);
-			kyQs6cRcq.DeleteItemFromCache (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
+			responseBase = (Twins.FlickrServices.ResponseBase)SendRequest (hashtable, typeof (Twins.FlickrServices.ResponseBase), Twins.FlickrServices.CachingModes.None);
+			responseCache.DeleteItemFromCache (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
 			if (responseBase.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return;
 			}
@@ -101,7 +101,7 @@ namespace Twins.FlickrServices
 				"cABoAG8AdABvAHMAZQB0AF8AaQBkAHMA"
 			), photoset_ids);
 			Twins.FlickrServices.ResponseBase responseBase = (Twins.FlickrServices
-			.ResponseBase)MrUpeJfuC (hashtable, typeof (Twins.FlickrServices
+			.ResponseBase)SendRequest (hashtable, typeof (Twins.FlickrServices
 			.ResponseBase));
 			if (responseBase.Status != Twins.FlickrServices.ResponseStatus.OK) {
 				throw new Twins.FlickrServices.FlickrException (responseBase.Error);
@@ -137,7 +137,7 @@ namespace Twins.FlickrServices
 				"cABoAG8AdABvAHMAZQB0AF8AaQBkAA=="
 			), photoset_id);
 			Twins.FlickrServices.ResponseBase responseBase = (Twins.FlickrServices
-			.ResponseBase)MrUpeJfuC (hashtable, typeof (Twins.FlickrServices
+			.ResponseBase)SendRequest (hashtable, typeof (Twins.FlickrServices
 			.ResponseBase));
 			if (responseBase.Status != Twins.FlickrServices.ResponseStatus.OK) {
 				throw new Twins.FlickrServices.FlickrException (responseBase.Error);
@@ -243,7 +243,7 @@ namespace Twins.FlickrServices
 				), page.ToString ());
 			}
 			Twins.FlickrServices.PhotosResponse
-			photosResponse = (Twins.FlickrServices.PhotosResponse)MrUpeJfuC (hashtable_, typeof (Twins.FlickrServices.PhotosResponse));
+			photosResponse = (Twins.FlickrServices.PhotosResponse)SendRequest (hashtable_, typeof (Twins.FlickrServices.PhotosResponse));
 			if (photosResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return photosResponse.Photos;
 			}
@@ -280,8 +280,8 @@ namespace Twins.FlickrServices
 				"YwBvAG0AbQBlAG4AdABfAHQAZQB4AHQA"
 			), comment_text);
 			Twins.FlickrServices.CommentIDResponse
-			commentIDResponse = (Twins.FlickrServices.CommentIDResponse)vt567xsGI (hashtable, typeof (Twins.FlickrServices.CommentIDResponse), Twins.FlickrServices.CachingModes.None);
-			kyQs6cRcq.DeleteItemFromCache (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
+			commentIDResponse = (Twins.FlickrServices.CommentIDResponse)SendRequest (hashtable, typeof (Twins.FlickrServices.CommentIDResponse), Twins.FlickrServices.CachingModes.None);
+			responseCache.DeleteItemFromCache (Twins.FlickrServices.EntityTypes.PhotoComments, photo_id);
 			if (commentIDResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return commentIDResponse.CommentID.ID;
 			}
@@ -329,7 +329,7 @@ namespace Twins.FlickrServices
 				), count.ToString ());
 			}
 			Twins.FlickrServices.HotTagsResponse hotTagsResponse = (Twins.FlickrServices
-			.HotTagsResponse)MrUpeJfuC (hashtable, typeof (Twins.FlickrServices
+			.HotTagsResponse)SendRequest (hashtable, typeof (Twins.FlickrServices
 			.HotTagsResponse));
 			if (hotTagsResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return hotTagsResponse.HotTags;
@@ -357,7 +357,7 @@ namespace Twins.FlickrServices
 				""
 			), photo_id);
 			Twins.FlickrServices.PhotoFullTagsResponse photoFullTagsResponse =
-				(Twins.FlickrServices.PhotoFullTagsResponse)MrUpeJfuC (hashtable, typeof
+				(Twins.FlickrServices.PhotoFullTagsResponse)SendRequest (hashtable, typeof
 					(Twins.FlickrServices.PhotoFullTagsResponse));
 			if (photoFullTagsResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return photoFullTagsResponse.Photo;
@@ -386,7 +386,7 @@ namespace Twins.FlickrServices
 				), user_id);
 			}
 			Twins.FlickrServices.UserTagsResponse userTagsResponse = (Twins.FlickrServices
-			.UserTagsResponse)MrUpeJfuC (hashtable, typeof (Twins.FlickrServices
+			.UserTagsResponse)SendRequest (hashtable, typeof (Twins.FlickrServices
 			.UserTagsResponse));
 			if (userTagsResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return userTagsResponse.UserTags;
@@ -415,7 +415,7 @@ namespace Twins.FlickrServices
 				), user_id);
 			}
 			Twins.FlickrServices.PopularUserTagsResponse popularUserTagsResponse = (
-				Twins.FlickrServices.PopularUserTagsResponse)MrUpeJfuC (hashtable, typeof
+				Twins.FlickrServices.PopularUserTagsResponse)SendRequest (hashtable, typeof
 					(Twins.FlickrServices.PopularUserTagsResponse));
 			if (popularUserTagsResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return popularUserTagsResponse.PopularUserTags;
@@ -443,7 +443,7 @@ namespace Twins.FlickrServices
 				), tag);
 			}
 			Twins.FlickrServices.RawTagsResponse rawTagsResponse = (Twins.FlickrServices
-			.RawTagsResponse)MrUpeJfuC (hashtable, typeof (Twins.FlickrServices
+			.RawTagsResponse)SendRequest (hashtable, typeof (Twins.FlickrServices
 			.RawTagsResponse));
 			if (rawTagsResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return rawTagsResponse.RawTags;
@@ -470,7 +470,7 @@ namespace Twins.FlickrServices
 				""
 			), tag);
 			Twins.FlickrServices.RelatedTagsResponse relatedTagsResponse = (Twins
-			.FlickrServices.RelatedTagsResponse)MrUpeJfuC (hashtable, typeof (Twins
+			.FlickrServices.RelatedTagsResponse)SendRequest (hashtable, typeof (Twins
 			.FlickrServices.RelatedTagsResponse));
 			if (relatedTagsResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return relatedTagsResponse.RelatedTags;

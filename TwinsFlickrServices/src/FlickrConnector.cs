@@ -32,7 +32,7 @@ namespace Twins.FlickrServices
 					"ZQB4AHQAcgBhAHMA"
 				), extras);
 			}
-			if ((int)privacy_filter != 0) {
+			if (privacy_filter != Twins.FlickrServices.PrivacyFilters.None) {
 				hashtable.Add (global::a.j (
 					""
 				), ((int)privacy_filter).ToString ());
@@ -146,104 +146,76 @@ namespace Twins.FlickrServices
 
 		public Twins.FlickrServices.Photos Interestingness_GetList ()
 		{
-			DateTime dateTime = DateTime.MinValue;
-			string json = null;
-			long num = 100L;
-			long num2 = 1L;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (DateTime.MinValue, null, 100L, 1L);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (DateTime date)
 		{
-			DateTime dateTime = date;
-			string json = null;
-			long num = 100L;
-			long num2 = 1L;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (date, null, 100L, 1L);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (DateTime
 			date, string extras)
 		{
-			DateTime dateTime = date;
-			string json = extras;
-			long num = 100L;
-			long num2 = 1L;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (date, extras, 100L, 1L);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (DateTime
 			date, string extras, long per_page)
 		{
-			DateTime dateTime = date;
-			string json = extras;
-			long num = per_page;
-			long num2 = 1L;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (date, extras, per_page, 1L);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (string extras)
 		{
-			DateTime dateTime = DateTime.MinValue;
-			string json = extras;
-			long num = 100L;
-			long num2 = 1L;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (DateTime.MinValue, extras, 100L, 1L);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (string extras,
 			long per_page)
 		{
-			DateTime dateTime = DateTime.MinValue;
-			string json = extras;
-			long num = per_page;
-			long num2 = 1L;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (DateTime.MinValue, extras, per_page, 1L);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (string extras,
 			long per_page, int page)
 		{
-			DateTime dateTime = DateTime.MinValue;
-			string json = extras;
-			long num = per_page;
-			long num2 = page;
-			return this.Interestingness_GetList (dateTime, json, num, num2);
+			return this.Interestingness_GetList (DateTime.MinValue, extras, per_page, page);
 		}
 
 		public Twins.FlickrServices.Photos Interestingness_GetList (DateTime date,
 			string extras, long per_page, long page)
 		{
-			Hashtable hashtable_ = new Hashtable ();
-			hashtable_.Add (global::a.j (
+			Hashtable hashtable = new Hashtable ();
+			hashtable.Add (global::a.j (
 				""
 			), global::a.j (
 				"ZgBsAGkAYwBrAHIALgBpAG4AdABlAHIAZQBzAHQAaQBuAGcAbgBlAHMAcwAuAGcAZQB0AEwAaQBzAHQA"
 			));
 			if (date != DateTime.MinValue) {
-				hashtable_.Add (global::a.j (
+				hashtable.Add (global::a.j (
 					"ZABhAHQAZQA="
 				), date.ToString (global::a.j (
 					"WQBZAFkAWQAtAE0ATQAtAEQARAA="
 				)));
 			}
 			if (extras != null && extras != string.Empty) {
-				hashtable_.Add (global::a.j (
+				hashtable.Add (global::a.j (
 					"ZQB4AHQAcgBhAHMA"
 				), extras);
 			}
 			if (per_page > 0L) {
-				hashtable_.Add (global::a.j (
+				hashtable.Add (global::a.j (
 					"cABlAHIAXwBwAGEAZwBlAA=="
 				), per_page.ToString ());
 			}
 			if (page > 0L) {
-				hashtable_.Add (global::a.j (
+				hashtable.Add (global::a.j (
 					"cABhAGcAZQA="
 				), page.ToString ());
 			}
 			Twins.FlickrServices.PhotosResponse
-			photosResponse = (Twins.FlickrServices.PhotosResponse)SendRequest (hashtable_, typeof (Twins.FlickrServices.PhotosResponse));
+			photosResponse = (Twins.FlickrServices.PhotosResponse)SendRequest (hashtable, typeof (Twins.FlickrServices.PhotosResponse));
 			if (photosResponse.Status == Twins.FlickrServices.ResponseStatus.OK) {
 				return photosResponse.Photos;
 			}
@@ -290,23 +262,17 @@ namespace Twins.FlickrServices
 
 		public Twins.FlickrServices.HotTags Tags_GetHotList ()
 		{
-			TagPeriods period = TagPeriods.NONE;
-			int count = 0;
-			return this.Tags_GetHotList (period, count);
+			return this.Tags_GetHotList (TagPeriods.NONE, 0);
 		}
 
 		public Twins.FlickrServices.HotTags Tags_GetHotList (int count)
 		{
-			TagPeriods period = TagPeriods.NONE;
-			int count2 = count;
-			return this.Tags_GetHotList (period, count2);
+			return this.Tags_GetHotList (TagPeriods.NONE, count);
 		}
 
 		public Twins.FlickrServices.HotTags Tags_GetHotList (TagPeriods period)
 		{
-			TagPeriods period2 = period;
-			int count = 0;
-			return this.Tags_GetHotList (period2, count);
+			return this.Tags_GetHotList (period, 0);
 		}
 
 		public Twins.FlickrServices.HotTags Tags_GetHotList (TagPeriods period,
@@ -368,8 +334,7 @@ namespace Twins.FlickrServices
 
 		public Twins.FlickrServices.UserTags Tags_GetListUser ()
 		{
-			string user_id = null;
-			return this.Tags_GetListUser (user_id);
+			return this.Tags_GetListUser (null);
 		}
 
 		public Twins.FlickrServices.UserTags Tags_GetListUser (string user_id)
@@ -396,8 +361,7 @@ namespace Twins.FlickrServices
 
 		public Twins.FlickrServices.PopularUserTags Tags_GetListUserPopular ()
 		{
-			string user_id = null;
-			return this.Tags_GetListUserPopular (user_id);
+			return this.Tags_GetListUserPopular (null);
 		}
 
 		public Twins.FlickrServices.PopularUserTags Tags_GetListUserPopular (
@@ -425,8 +389,7 @@ namespace Twins.FlickrServices
 
 		public Twins.FlickrServices.RawTags Tags_GetListUserRaw ()
 		{
-			string tag = null;
-			return this.Tags_GetListUserRaw (tag);
+			return this.Tags_GetListUserRaw (null);
 		}
 
 		public Twins.FlickrServices.RawTags Tags_GetListUserRaw (string tag)

@@ -91,8 +91,7 @@ namespace Twins.PluginsInterface.Searching
       // ClearAll leaves source null, so the list is rebuilt here. This overload replaces the
       // previous selection and does not append to it.
       ClearAll();
-      List<string> foundFiles = new List<string>();
-      foundFiles = Files.ListFilesRaw(path, patterns, includeSubFolders ? System.IO.SearchOption.AllDirectories : System.IO.SearchOption.TopDirectoryOnly);
+      List<string> foundFiles = Files.ListFilesRaw(path, patterns, includeSubFolders ? System.IO.SearchOption.AllDirectories : System.IO.SearchOption.TopDirectoryOnly);
       source = new List<ExaminedFile>();
       foreach (string curFile in foundFiles)
         source.Add(new ExaminedFile(curFile));
@@ -177,7 +176,7 @@ namespace Twins.PluginsInterface.Searching
         //Производим распределение файлов между потоками и запускаем объекты-потоки на выполнение
         for (int i = 0; i < threads; i++)
         {
-          Thread currentDelegate = new Thread(new ParameterizedThreadStart(AnalyzeFilesThread));
+          Thread workerThread = new Thread(new ParameterizedThreadStart(AnalyzeFilesThread));
           // Integer division leaves a remainder that the last thread absorbs: 10 files over 3
           // threads gives slices 0-3, 3-6 and 6-10. With fewer files than threads the step is 0,
           // so every slice but the last is empty.
@@ -185,8 +184,8 @@ namespace Twins.PluginsInterface.Searching
           // The last slice ends at source.Count, not at (i + 1) * step, so that files left over by
           // the integer division are still examined.
           int endIndex = (i == threads - 1) ? source.Count : (i + 1) * (source.Count / threads);
-          subThreads[i] = new SearchThread(currentDelegate, startIndex, endIndex);
-          currentDelegate.Start(subThreads[i]);
+          subThreads[i] = new SearchThread(workerThread, startIndex, endIndex);
+          workerThread.Start(subThreads[i]);
         }
       }
     }
@@ -292,16 +291,11 @@ namespace Twins.PluginsInterface.Searching
           #region Проверка указанного условия поиска по каждому плагину
           bool matched = true;
           bool stop = false;
-          // The non-short-circuit & evaluates every operand. The loop condition only reads fields,
-          // so this gives the same result as &&.
-          for (currentPlugin = 0; (currentPlugin < searchingPlugins.Count) & !stop & !canceling; currentPlugin++)
+          for (currentPlugin = 0; (currentPlugin < searchingPlugins.Count) && !stop && !canceling; currentPlugin++)
           {
             SearchingPluginBase searchingPlugin = searchingPlugins[currentPlugin].Plugin;
-            ExaminedFile currentFileCopy = currentFile;
             ProviderParameters providerParameters = searchingPlugins[currentPlugin].Parameters;
-            SearchParameters searchParameters =
-              this.searchParameters;
-            matched = searchingPlugin.AnalyzeFile(currentFileCopy, searchParameters, providerParameters);
+            matched = searchingPlugin.AnalyzeFile(currentFile, searchParameters, providerParameters);
 
             //Проверка по плагинам прерывается при первом совпадении, а если требуется совпадение со всеми условиями - при первом несовпадении
             stop = this.searchParameters.MatchAll ^

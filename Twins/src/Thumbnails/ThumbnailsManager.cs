@@ -355,14 +355,14 @@ namespace Twins.Thumbnails
 				using (var im = Image.FromStream(streamAccessor, false, false))
 				{
 					// Load the embedded thumbnail property.
-					PropertyItem loc_prop = im.GetPropertyItem(m_ThumbnailDataTag);
+					PropertyItem thumbnailProperty = im.GetPropertyItem(m_ThumbnailDataTag);
 
 					// Convert the value bytes to a MemoryStream
-					if (loc_prop != null)
+					if (thumbnailProperty != null)
 					{
 						// The property value holds a whole encoded image, which is decoded from a
 						// memory copy and copied into a bitmap that outlives that stream.
-						byte[] bytes = loc_prop.Value;
+						byte[] bytes = thumbnailProperty.Value;
 						var ms = new MemoryStream(bytes.Length);
 						ms.Write(bytes, 0, bytes.Length);
 						using (Image embedded = Image.FromStream(ms))
